@@ -1,0 +1,8 @@
+using FluentResults;
+
+namespace gardenor.lims.questionnaire.Questionnaire;
+
+public interface IQuestionnaireAppService
+{
+    Task<Result<QuestionnaireDto>> GetAsync(Guid id);
+}
