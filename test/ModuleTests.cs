@@ -19,6 +19,7 @@ public class ModuleTests(WebApplicationFactory<Program> factory) : IClassFixture
         Assert.Contains("href=\"/global-styles.css\"", page);
         Assert.Contains("href=\"/libs/survey-jquery/css/defaultV2.min.css\"", page);
         Assert.Contains("src=\"/libs/survey-jquery/js/survey.jquery.min.js\"", page);
+        Assert.Contains("let Ids = [];", await factory.CreateClient().GetStringAsync("/?id=00000000-0000-0000-0000-000000000009"));
     }
 
     [Fact]

@@ -30,7 +30,7 @@ namespace gardenor.lims.questionnaire.Web.Shared.Components.Questionnaire
             var questionnaire = (await QuestionnaireAppService.GetAsync(questionnaireId)).ValueOrDefault;
             // Only the ids reach the page, which serializes them into the script variable Ids in
             // this order.
-            QuestionnaireComponentViewModel.QuestionIds = questionnaire.Questions.Select(x => x.QuestionId).ToList();
+            QuestionnaireComponentViewModel.QuestionIds = questionnaire?.Questions?.Select(x => x.QuestionId).ToList() ?? new List<Guid>();
             // The full path is needed because the view sits under Components/Questionnaire, not
             // under the folder the component's name would map to.
             return View("~/Components/Questionnaire/Default.cshtml", QuestionnaireComponentViewModel);
