@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Volo.Abp.AspNetCore.Mvc.UI.Bundling;
 using Volo.Abp.VirtualFileSystem;
-using Microsoft.Extensions.Configuration;
 using Volo.Abp.Modularity;
 using Volo.Abp.AspNetCore.Mvc.UI.Theme.Basic;
 using Microsoft.AspNetCore.Hosting;
@@ -25,7 +24,6 @@ public class questionnaireWebSharedModule : AbpModule
 
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
-        var configuration = context.Services.GetConfiguration();
         var hostingEnvironment = context.Services.GetHostingEnvironment();
 
         Configure<AbpVirtualFileSystemOptions>(options =>
